@@ -11,7 +11,7 @@ public class ExportImage : MonoBehaviour
     int resWidth = 256;
     int resHeight = 256;
 
-    public SnapshotCamera snapCam;
+    public ExportImage snapCam;
 
     public GameObject certGameObject;
     public Image certImage;

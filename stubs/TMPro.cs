@@ -1,0 +1,33 @@
+// Stand-in for TextMesh Pro, written for this project; it is not TextMesh Pro's code.
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : Graphic
+    {
+        public string text = "";
+    }
+
+    public class TMP_InputField : Selectable
+    {
+        string current = "";
+        public int characterLimit;
+        public UnityEvent<string> onValueChanged = new UnityEvent<string>();
+
+        public string text
+        {
+            get { return current; }
+            set
+            {
+                string next = value ?? "";
+                if (next != current)
+                {
+                    current = next;
+                    onValueChanged.Invoke(current);
+                }
+            }
+        }
+    }
+}
