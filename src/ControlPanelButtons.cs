@@ -76,8 +76,7 @@ public class ControlPanelButtons : MonoBehaviour
     {
         if(myButton != null)
         {
-            // A listener is added on every activation and none are removed, so each later button
-            // click calls ActivatePanel once per earlier activation.
+            myButton.GetComponent<Button>().onClick.RemoveAllListeners();
             myButton.GetComponent<Button>().onClick.AddListener(() =>
             {
                 ActivatePanel();

@@ -44,8 +44,7 @@ public class DateTime : MonoBehaviour
 
     public void UpdateReportGeneratedTime()
     {
-        // hh is a 12-hour clock with no AM/PM, so 1pm and 1am look the same.
-        reportGeneratedUGUI.text = "<b>Report Generated At: " + System.DateTime.UtcNow.ToString("yyyy/M/d hh:mm:ss UTC");
+        reportGeneratedUGUI.text = "<b>Report Generated At: " + System.DateTime.UtcNow.ToString("yyyy/M/d HH:mm:ss UTC");
     }
 
     public void UpdateStartDate()

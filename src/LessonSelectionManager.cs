@@ -88,12 +88,12 @@ public class LessonSelectionManager : MonoBehaviour
                 break;
             case DialogueNumber.One:
                 //Deactivates game objects provided in the list.
-                foreach (GameObject @object in dTwoObjsToDeactive)
+                foreach (GameObject @object in dOneObjsToDeactive)
                 {
                     @object.SetActive(false);
                 }
                 //Activates game objects provided in the list.
-                foreach (GameObject @object in dTwoObjsToActivate)
+                foreach (GameObject @object in dOneObjsToActivate)
                 {
                     @object.SetActive(true);
                 }

@@ -14,6 +14,7 @@ public class Panels : MonoBehaviour
     {
         GameEvents.current.clickApp += OnOpenApp;
         GameEvents.current.closeApp += OnCloseApp;
+        GameEvents.current.minimizeApp += OnCloseApp;
     }
 
     public void OnOpenApp(int appID)

@@ -14,6 +14,8 @@ public static class Play
     {
         Scenes.Register();
         EngineHost.LoadScene(scene.ToString());
+        // The first frame runs the scripts' Start before the player can click.
+        EngineHost.Frame();
     }
 
     public static void Do(params string[] commands)
