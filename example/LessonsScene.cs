@@ -52,10 +52,20 @@ public partial class DesktopScene
             new[] { lessons.dFiveObjsToDeactive, lessons.dFiveObjsToActivate }, new[] { lessons.dSixObjsToDeactive, lessons.dSixObjsToActivate },
             new[] { lessons.dSevenObjsToDeactive, lessons.dSevenObjsToActivate }
         };
+        // Each lesson hides the intro and the other headers, and shows its own header.
+        GameObject intro = Label("Lesson Intro", window, "Choose a lesson, then press Begin.").gameObject;
         for (int i = 0; i < numbers.Length; i++)
         {
-            lists[i][0].Add(picker);
-            lists[i][1].Add(Label("Dialogue " + numbers[i] + " Header", window, "Dialogue " + numbers[i], false).gameObject);
+            GameObject header = Label("Dialogue " + numbers[i] + " Header", window, "Dialogue " + numbers[i], false).gameObject;
+            lists[i][1].Add(header);
+            lists[i][0].Add(intro);
+            for (int j = 0; j < numbers.Length; j++)
+            {
+                if (j != i)
+                {
+                    lists[j][0].Add(header);
+                }
+            }
         }
     }
 
