@@ -161,6 +161,10 @@ public partial class DesktopScene
         next.gameObject.AddComponent<Animator>();
         glow.normalImage = new Sprite("Continue Button");
         next.image.sprite = glow.normalImage;
+        foreach (GameObject window in windows)
+        {
+            window.GetComponent<DragAndDropWindow>().childRectsToFront.Add((RectTransform)box.transform);
+        }
         manager.helpBox = Panel("Help Box", box);
         manager.helpText = Plain("Help Text", manager.helpBox, "");
         ActivateDeactivateObjs help = Btn("Help", box).gameObject.AddComponent<ActivateDeactivateObjs>();

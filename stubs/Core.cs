@@ -90,7 +90,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         Tab,
         Escape,
         Space

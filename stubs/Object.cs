@@ -151,11 +151,6 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault(c => !(c as Object).destroyed);
         }
 
-        public T[] GetComponents<T>()
-        {
-            return components.OfType<T>().ToArray();
-        }
-
         public T GetComponentInChildren<T>()
         {
             return transform.GetComponentInChildren<T>();
@@ -246,11 +241,6 @@ namespace UnityEngine
             get { return children.Count; }
         }
 
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         public void SetParent(Transform newParent)
         {
             bool was = gameObject.activeInHierarchy;
@@ -338,11 +328,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return EngineHost.StartCoroutine(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineHost.StopCoroutines(this);
         }
 
         public void Invoke(string methodName, float time)

@@ -62,7 +62,6 @@ namespace UnityEngine.EventSystems
         public InputButton button;
         public int clickCount;
         public Vector2 delta;
-        public Vector2 position;
         public GameObject pointerDrag;
     }
 
@@ -108,10 +107,10 @@ namespace UnityEngine.UI
         public float fillAmount
         {
             get { return fill; }
-            set { fill = Mathf01(value); }
+            set { fill = Clamp01(value); }
         }
 
-        internal static float Mathf01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
+        internal static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
     }
 
     public class Text : Graphic
@@ -140,13 +139,11 @@ namespace UnityEngine.UI
 
     public class Button : Selectable, IPointerClickHandler
     {
-        Image imageField;
         public UnityEvent onClick = new UnityEvent();
 
         public Image image
         {
-            get { return imageField != null ? imageField : GetComponent<Image>(); }
-            set { imageField = value; }
+            get { return GetComponent<Image>(); }
         }
 
         public void OnPointerClick(PointerEventData eventData)
@@ -160,7 +157,6 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : MonoBehaviour
     {
-        public bool allowSwitchOff;
         internal readonly List<Toggle> toggles = new List<Toggle>();
     }
 
@@ -190,7 +186,7 @@ namespace UnityEngine.UI
                 {
                     return;
                 }
-                if (groupField != null && !value && !groupField.allowSwitchOff && !groupField.toggles.Any(t => t != this && t.on))
+                if (groupField != null && !value && !groupField.toggles.Any(t => t != this && t.on))
                 {
                     return;
                 }
@@ -218,16 +214,15 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         float current;
-        public float minValue = 0f;
-        public float maxValue = 1f;
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
 
+        // From 0 to 1.
         public float value
         {
             get { return current; }
             set
             {
-                float clamped = value < minValue ? minValue : value > maxValue ? maxValue : value;
+                float clamped = Image.Clamp01(value);
                 if (clamped != current)
                 {
                     current = clamped;

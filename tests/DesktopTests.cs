@@ -41,7 +41,8 @@ public class DesktopTests
         Assert.Equal(new Vector2(0, 0), window.anchoredPosition);
         Assert.NotEqual(window.parent.childCount - 1, window.GetSiblingIndex());
         Play.Do("click Windows Settings Window");
-        Assert.Equal(window.parent.childCount - 1, window.GetSiblingIndex());
+        Assert.Equal(window.parent.childCount - 2, window.GetSiblingIndex());
+        Assert.Equal(window.parent.childCount - 1, Play.Find("Dialogue Box").transform.GetSiblingIndex());
         Play.Do("click Icon File Explorer", "click Go Documents", "drag Report.docx 30 0 Archive Slot");
         Assert.Equal(new Vector2(200, 0), ((RectTransform)Play.Find("Report.docx").transform).anchoredPosition);
     }
