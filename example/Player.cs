@@ -42,7 +42,7 @@ public static class Player
                 Drag(words.Skip(1).ToArray());
                 break;
             case "type":
-                Act(words.ElementAtOrDefault(1), go => EngineHost.Type(Need<TMP_InputField>(go), string.Join(" ", words.Skip(2))));
+                Act(words.ElementAtOrDefault(1), go => EngineHost.TypeInto(Need<TMP_InputField>(go), string.Join(" ", words.Skip(2))));
                 break;
             case "slide":
                 Act(string.Join(" ", words.Skip(1).SkipLast(1)), go => EngineHost.Slide(Need<Slider>(go), Number(words.Last())));
