@@ -153,15 +153,12 @@ public partial class DesktopScene
 
     GameObject AdminPage(AdminToolsManager tools, string name, bool open)
     {
-        GameObject page = Ui(name, tools.gameObject, open);
-        tools.adminToolsPanels.Add(page);
-        Button button = Btn("Tree " + name, tools.gameObject);
-        AdminToolsButtons opener = button.gameObject.AddComponent<AdminToolsButtons>();
-        opener.adminToolsManager = tools;
-        opener.adminToolsPanelID = tools.adminToolsPanels.Count - 1;
-        opener.adminToolsPanelName = name;
-        opener.myPanel = page;
-        button.onClick.AddPersistentListener(opener.ActivatePanel);
-        return page;
+        return Page(name, "Tree " + name, tools.gameObject, open, tools.adminToolsPanels, (button, page) =>
+        {
+            AdminToolsButtons opener = button.gameObject.AddComponent<AdminToolsButtons>();
+            (opener.adminToolsManager, opener.myPanel) = (tools, page);
+            (opener.adminToolsPanelID, opener.adminToolsPanelName) = (tools.adminToolsPanels.Count - 1, name);
+            return opener.ActivatePanel;
+        });
     }
 }

@@ -85,17 +85,13 @@ public partial class DesktopScene
 
     GameObject Folder(FileExplorerManager manager, string name, bool open)
     {
-        GameObject panel = Panel(name + " Folder", manager.gameObject, open);
-        manager.explorerPanels.Add(panel);
-        Button button = Btn("Go " + name, manager.gameObject);
-        FileExplorerButtons folder = button.gameObject.AddComponent<FileExplorerButtons>();
-        folder.fileExplorerManager = manager;
-        folder.targetButton = button;
-        folder.explorerPanelID = manager.explorerPanels.Count - 1;
-        folder.explorerPanelName = name;
-        folder.myPanel = panel;
-        button.onClick.AddPersistentListener(folder.ActivatePanel);
-        return panel;
+        return Page(name + " Folder", "Go " + name, manager.gameObject, open, manager.explorerPanels, (button, page) =>
+        {
+            FileExplorerButtons folder = button.gameObject.AddComponent<FileExplorerButtons>();
+            (folder.fileExplorerManager, folder.targetButton, folder.myPanel) = (manager, button, page);
+            (folder.explorerPanelID, folder.explorerPanelName) = (manager.explorerPanels.Count - 1, name);
+            return folder.ActivatePanel;
+        });
     }
 
     // Windows Settings: tabs over its pages, one of them Windows Security.
@@ -131,16 +127,13 @@ public partial class DesktopScene
 
     GameObject SecurityPage(WindowsSecurityManager manager, string name, bool open)
     {
-        GameObject page = Ui(name, manager.gameObject, open);
-        manager.securityPanels.Add(page);
-        Button button = Btn(name + " Button", manager.gameObject);
-        WindowsSecurityButtons opener = button.gameObject.AddComponent<WindowsSecurityButtons>();
-        opener.windowsSecurityManager = manager;
-        opener.securityPanelID = manager.securityPanels.Count - 1;
-        opener.securityPanelName = name;
-        opener.myPanel = page;
-        button.onClick.AddPersistentListener(opener.ActivatePanel);
-        return page;
+        return Page(name, name + " Button", manager.gameObject, open, manager.securityPanels, (button, page) =>
+        {
+            WindowsSecurityButtons opener = button.gameObject.AddComponent<WindowsSecurityButtons>();
+            (opener.windowsSecurityManager, opener.myPanel) = (manager, page);
+            (opener.securityPanelID, opener.securityPanelName) = (manager.securityPanels.Count - 1, name);
+            return opener.ActivatePanel;
+        });
     }
 
     void VirusProtection(GameObject page)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Reflection;
 using TMPro;
 using UnityEngine;
@@ -66,6 +68,17 @@ public static class Kit
         toggle.group = group;
         toggle.isOn = on;
         return toggle;
+    }
+
+    // A page of a window and the button that opens it; wire sets up the button's component for the
+    // page and gives the call that opens it.
+    public static GameObject Page(string name, string buttonName, GameObject parent, bool open, List<GameObject> pages, Func<Button, GameObject, UnityAction> wire)
+    {
+        GameObject page = Ui(name, parent, open);
+        pages.Add(page);
+        Button button = Btn(buttonName, parent);
+        button.onClick.AddPersistentListener(wire(button, page));
+        return page;
     }
 
     public static UnityAction Show(GameObject go)
