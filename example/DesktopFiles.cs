@@ -53,8 +53,7 @@ public partial class DesktopScene
         forensic.savedPanel = Panel("Saved", question, false);
         Label("Saved Text", forensic.savedPanel, "Answer saved.");
         Btn("Save", question, forensic.Save);
-        RightClick(Btn("Forensic Question 1", desktop, Show(question), question.transform.SetAsLastSibling).gameObject, true, false, false, question)
-            .scoreFromRemoval = false;
+        RightClick(Btn("Forensic Question 1", desktop, Show(question), question.transform.SetAsLastSibling).gameObject, true, false, false, question);
 
         RightClick(Panel("FreeMoney.exe", desktop), false, true, true).scoreFromRemoval = true;
     }

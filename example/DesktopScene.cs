@@ -21,9 +21,6 @@ public partial class DesktopScene
     Button contextOpen, contextDelete, contextProperties;
     GameObject reportPanel;
     TextMeshProUGUI reportUniqueID;
-    UniqueIDPopUp uniqueIDPopUp;
-    SetUniqueID setUniqueID;
-    LessonSelectionManager lessons;
     GameObject userDirectories;
 
     public void Build()
@@ -38,6 +35,7 @@ public partial class DesktopScene
         ScoreReport();
         Windows();
         Taskbar();
+        ReportTimes();
         ContextMenu();
         DesktopFiles();
         FileExplorer();
@@ -184,7 +182,6 @@ public partial class DesktopScene
     // The menu that Escape toggles, with Quit and Restart.
     void Menu()
     {
-        ReportTimes();
         GameObject hotkeys = Ui("Hotkeys", null);
         GameObject menu = Panel("Menu", canvas, false);
         hotkeys.AddComponent<Hotkeys>().hotKeyObjs.Add(menu);

@@ -17,7 +17,7 @@ public partial class DesktopScene
     void Lessons()
     {
         GameObject window = windows[4];
-        lessons = window.AddComponent<LessonSelectionManager>();
+        LessonSelectionManager lessons = window.AddComponent<LessonSelectionManager>();
         GameObject picker = Ui("Lesson Picker", window);
         lessons.warningMessage = Plain("Warning", window, "Choose a lesson first.");
         lessons.warningMessage.enabled = false;
@@ -95,8 +95,8 @@ public partial class DesktopScene
         GameObject agreement = Panel("Agreement Panel", canvas, false);
         Label("Agreement Text", agreement, "I agree to work on this image alone and to enter my own unique ID.");
         GameObject idPanel = Panel("Unique ID Panel", canvas, false);
-        setUniqueID = idPanel.AddComponent<SetUniqueID>();
-        uniqueIDPopUp = Ui("Unique ID PopUp", null).AddComponent<UniqueIDPopUp>();
+        SetUniqueID setUniqueID = idPanel.AddComponent<SetUniqueID>();
+        UniqueIDPopUp uniqueIDPopUp = Ui("Unique ID PopUp", null).AddComponent<UniqueIDPopUp>();
         uniqueIDPopUp.setUniqueIDScript = setUniqueID;
         uniqueIDPopUp.agreementPanel = agreement;
         uniqueIDPopUp.agreeUniqueIDBlockingPanel = blocker;
