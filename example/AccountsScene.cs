@@ -10,7 +10,8 @@ public partial class DesktopScene
     void UserAccounts()
     {
         GameObject page = ControlPage("User Accounts", "Link User Accounts", controlPath);
-        UserAccountManager manager = page.AddComponent<UserAccountManager>();
+        // Active from the scene's load, so every policy applied reaches the accounts.
+        UserAccountManager manager = Ui("User Account Manager", null).AddComponent<UserAccountManager>();
         manager.scoringSystem = scoring;
         GameObject list = Ui("Account List", page);
         GameObject changes = Panel("Account Changes", page, false);
@@ -61,7 +62,7 @@ public partial class DesktopScene
         manager.passwordChangePanel = passwordPanel;
         manager.newPasswordInputText = Field("NewPassword", passwordPanel);
         manager.confirmPasswordInputText = Field("ConfirmPassword", passwordPanel);
-        passwordPanel.AddComponent<TabToNext>().inputFields = new System.Collections.Generic.List<TMP_InputField> { manager.newPasswordInputText, manager.confirmPasswordInputText };
+        TabOrder(passwordPanel, manager.newPasswordInputText, manager.confirmPasswordInputText);
         manager.passwordDontMatchText = Label("Passwords Dont Match", passwordPanel, "The passwords you typed do not match.", false).gameObject;
         manager.passNotComplexText = Label("Password Not Complex", passwordPanel, "The password does not meet the password policy requirements.", false).gameObject;
         manager.passCannotUpdateUGUI = Label("Cannot Update Password", passwordPanel, "", false);

@@ -4,6 +4,7 @@ using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 // What the editor does for a scene: makes the objects, sets the inspector fields and wires the
@@ -68,6 +69,20 @@ public static class Kit
         toggle.group = group;
         toggle.isOn = on;
         return toggle;
+    }
+
+    // Tab moves through the fields in order; a click on one makes Tab go on from the field after it.
+    public static void TabOrder(GameObject panel, params TMP_InputField[] fields)
+    {
+        TabToNext tab = panel.AddComponent<TabToNext>();
+        tab.inputFields = new List<TMP_InputField>(fields);
+        for (int i = 0; i < fields.Length; i++)
+        {
+            int next = i + 1;
+            EventTrigger.Entry entry = new EventTrigger.Entry { eventID = EventTriggerType.PointerClick };
+            entry.callback.AddPersistentListener(data => tab.SetT(next));
+            fields[i].gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
+        }
     }
 
     // A page of a window and the button that opens it; wire sets up the button's component for the

@@ -112,7 +112,7 @@ public partial class DesktopScene
             fields[i] = field;
         }
         (setUniqueID.uniqueIDInput1, setUniqueID.uniqueIDInput2, setUniqueID.uniqueIDInput3) = (fields[0], fields[1], fields[2]);
-        idPanel.AddComponent<TabToNext>().inputFields = new List<TMP_InputField>(fields);
+        TabOrder(idPanel, fields);
         Btn("Submit", idPanel, setUniqueID.SetID);
         setUniqueID.scoringManager = scoring;
         setUniqueID.scoreReportUniqueIDTxt = reportUniqueID;

@@ -27,6 +27,8 @@ public class VerifyDialogueTrigger : MonoBehaviour
 
     public void TriggeringDialogue()
     {
+        // A press greys the button for verifyMaxTime.
+        verifyCoolDown = verifyMaxTime;
         DialogueManager.Instance.EndInputDialogue();
         DialogueManager.Instance.StartDialogue(dialogue);
     }

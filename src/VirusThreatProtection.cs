@@ -104,6 +104,7 @@ public class VirusThreatProtection : MonoBehaviour
              if(currentThreatsList.Count > 0)
              {
                  threatsDetectedPanel.SetActive(true);
+                currentThreatsText.text = "";
                 foreach(string s in currentThreatsList){
                     // Only the last entry skips the newline, so no line break trails the list.
                     if(s != currentThreatsList[numberOfThreats - 1])

@@ -1,6 +1,7 @@
 // Stand-in for TextMesh Pro, written for this project; it is not TextMesh Pro's code.
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace TMPro
@@ -10,7 +11,8 @@ namespace TMPro
         public string text = "";
     }
 
-    public class TMP_InputField : Selectable
+    // A left click selects the field.
+    public class TMP_InputField : Selectable, IPointerClickHandler
     {
         string current = "";
         public int characterLimit;
@@ -27,6 +29,14 @@ namespace TMPro
                     current = next;
                     onValueChanged.Invoke(current);
                 }
+            }
+        }
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (Clickable(eventData))
+            {
+                Select();
             }
         }
     }

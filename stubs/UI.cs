@@ -50,7 +50,11 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public class PointerEventData
+    public class BaseEventData
+    {
+    }
+
+    public class PointerEventData : BaseEventData
     {
         public enum InputButton
         {
@@ -74,6 +78,33 @@ namespace UnityEngine.EventSystems
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
     public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
+
+    public enum EventTriggerType
+    {
+        PointerClick
+    }
+
+    // Runs the callbacks the editor wires for a pointer event on its object.
+    public class EventTrigger : MonoBehaviour, IPointerClickHandler
+    {
+        public class TriggerEvent : UnityEvent<BaseEventData> { }
+
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            foreach (Entry entry in triggers.Where(e => e.eventID == EventTriggerType.PointerClick))
+            {
+                entry.callback.Invoke(eventData);
+            }
+        }
+    }
 }
 
 namespace UnityEngine.SceneManagement

@@ -184,13 +184,15 @@ public class AccountTests
         Assert.True(Active("Fix 5") && Active("Fix 7") && Active("Fix 8") && Active("Fix 13") && Active("Penalty 3"));
     }
 
-    // J14: the policies reach the accounts: a minimum length refuses a shorter password, complexity
-    // off accepts one class, and a minimum age locks a changed password.
+    // J14: the policies reach the accounts, also before User Accounts first opens: a minimum length
+    // refuses a shorter password, complexity off accepts one class, and a minimum age locks a changed
+    // password.
     [Fact]
     public void PoliciesReachAccounts()
     {
-        OpenAccounts();
+        Play.Start();
         Policy("MinLength", "12");
+        Play.Do("click Icon Control Panel", "click Link User Accounts");
         SetPassword("nyoung", "Harbor77xyz");
         Assert.True(Active("Password Not Complex"));
         Play.Do("click Cancel Password", "click Complexity Disabled", "click Complexity Ok");

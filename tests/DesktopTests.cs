@@ -28,7 +28,8 @@ public class DesktopTests
     }
 
     // J3: a drag moves the window by the delta over the canvas scale, a drop outside the canvas puts
-    // it back, a click brings it to the front, and a file dropped on a slot snaps onto it.
+    // it back, the press of a drag or a click brings it to the front, and a file dropped on a slot
+    // snaps onto it.
     [Fact]
     public void WindowsDragAndFilesDrop()
     {
@@ -39,10 +40,10 @@ public class DesktopTests
         Assert.Equal(new Vector2(50, 25), window.anchoredPosition);
         Play.Do("drag Windows Settings Window 3000 0");
         Assert.Equal(new Vector2(0, 0), window.anchoredPosition);
-        Assert.NotEqual(window.parent.childCount - 1, window.GetSiblingIndex());
-        Play.Do("click Windows Settings Window");
         Assert.Equal(window.parent.childCount - 2, window.GetSiblingIndex());
         Assert.Equal(window.parent.childCount - 1, Play.Find("Dialogue Box").transform.GetSiblingIndex());
+        Play.Do("click Task Manager Window");
+        Assert.Equal(window.parent.childCount - 3, window.GetSiblingIndex());
         Play.Do("click Icon File Explorer", "click Go Documents", "drag Report.docx 30 0 Archive Slot");
         Assert.Equal(new Vector2(200, 0), ((RectTransform)Play.Find("Report.docx").transform).anchoredPosition);
     }
@@ -150,7 +151,8 @@ public class DesktopTests
         Assert.False(Active("Lesson 3 Info"));
     }
 
-    // J6: Escape shows the menu on top and hides it again; Tab focuses each field in turn and wraps.
+    // J6: Escape shows the menu on top and hides it again; Tab focuses each field in turn and wraps,
+    // and goes on from a clicked field.
     [Fact]
     public void EscapeTogglesMenuAndTabMovesFocus()
     {
@@ -165,6 +167,12 @@ public class DesktopTests
         Play.Do("key Tab");
         Assert.Equal("UID1", EngineHost.Selected.name);
         Play.Do("key Tab", "key Tab", "key Tab");
+        Assert.Equal("UID1", EngineHost.Selected.name);
+        Play.Do("click UID2");
+        Assert.Equal("UID2", EngineHost.Selected.name);
+        Play.Do("key Tab");
+        Assert.Equal("UID3", EngineHost.Selected.name);
+        Play.Do("key Tab");
         Assert.Equal("UID1", EngineHost.Selected.name);
     }
 }

@@ -134,7 +134,8 @@ public class LessonsTests
     }
 
     // J21: an animated object's clip sets its trigger's flag, which starts its dialogue once; a click
-    // on the sphere starts its dialogue once; the verify button is greyed for its first frame.
+    // on the sphere starts its dialogue once; the verify button is greyed for its first frame and for
+    // 3 s after a press.
     [Fact]
     public void AnimationClickAndVerifyTriggers()
     {
@@ -153,6 +154,9 @@ public class LessonsTests
         Assert.False(Play.Get<Button>("Verify").interactable);
         Play.Do("wait 0.1", "click Verify", "key Space");
         Assert.Equal("Your answer was checked.", Play.Text("Dialogue Text"));
+        Assert.False(Play.Get<Button>("Verify").interactable);
+        Play.Do("wait 3");
+        Assert.True(Play.Get<Button>("Verify").interactable);
     }
 
     // J21: the last lesson loads the certificate 3 s after its last line.

@@ -38,6 +38,8 @@ public class ProgramsTests
         Assert.Equal("Trojan:Win32/Placeholder.A\nBackdoor:Win32/Placeholder.B", Play.Text("Current Threats"));
         Assert.Equal("2 were detected.", Play.Text("Threat Count"));
         Assert.Matches(@"^Scan lasted (8|9|1[0-4]) seconds$", Play.Text("Scan Time"));
+        Play.Do("click Quick Scan", "wait 15");
+        Assert.Equal("Trojan:Win32/Placeholder.A\nBackdoor:Win32/Placeholder.B", Play.Text("Current Threats"));
         Play.Do("click Remove Threats", "click Quick Scan", "wait 15", "click Remove Threats");
         Assert.True(Active("No Threats Panel"));
         Assert.Equal("0 were detected.", Play.Text("Threat Count"));
