@@ -206,7 +206,7 @@ public partial class DesktopScene
         ManualDialogueTrigger byAnimation = animated.AddComponent<ManualDialogueTrigger>();
         (byAnimation.cam, byAnimation.triggersByAnimation, byAnimation.dialogue) = (mainCamera, true, Talk("Sphere", "The sphere has moved into view."));
         animated.AddComponent<Animator>().clip = () => byAnimation.TriggerDialogue = true;
-        animated.AddComponent<TriggerAnimations>().animStartTime = new[] { 1f };
+        animated.AddComponent<TriggerAnimations>().animStartTime = new[] { 2f };
         Dialogue animating = Talk("Policies", "Lesson 3, line 1.", "Lesson 3, line 2: watch the sphere.");
         (animating.startsAnimation, animating.objectsToAnimate, animating.countToAnimation, animating.finalAnimation) = (true, new[] { animated }, new[] { 1 }, 1);
 
@@ -225,9 +225,11 @@ public partial class DesktopScene
         Dialogue showsVerify = Talk("Programs", "Lesson 4: press Verify when you are done.");
         (showsVerify.activatesObjects, showsVerify.objectsToActivate, showsVerify.countToActivation) = (true, new[] { verifyButton.gameObject }, new[] { 0 });
 
-        // Lesson 7 ends the game: the certificate loads 3 s after its last line.
-        Dialogue last = Talk("Final Review", "Lesson 7: well done.", "Your certificate is ready.");
-        (last.loadsNextScene, last.sceneToLoad, last.endTime) = (true, "Certificate", 3f);
+        // Lesson 7 ends the game: it chains into its last line, and the certificate loads 3 s after it.
+        Dialogue last = Talk("Final Review", "Lesson 7: well done.");
+        Dialogue certificate = Talk("Certificate", "Your certificate is ready.");
+        (certificate.loadsNextScene, certificate.sceneToLoad, certificate.endTime) = (true, "Certificate", 3f);
+        (last.startsNewDialogue, last.nextDialogue) = (true, Trigger("Lesson 7 Part 2", others, certificate).gameObject);
 
         Dialogue[] all = { first, question, chained, animating, showsVerify, Talk("Malware", "Lesson 5."), Talk("Forensics", "Lesson 6."), last };
         for (int i = 0; i < all.Length; i++)

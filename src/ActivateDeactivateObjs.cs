@@ -39,9 +39,8 @@ public class ActivateDeactivateObjs : MonoBehaviour
             }
             else
             {
-                // Stops at the first object already active, so later objects in the list are left
-                // unchanged.
-                return;
+                // An object already active is skipped; later objects are still activated.
+                continue;
             }
         }
     }
@@ -56,8 +55,8 @@ public class ActivateDeactivateObjs : MonoBehaviour
             }
             else
             {
-                // Stops at the first object already inactive, leaving later objects untouched.
-                return;
+                // An object already inactive is skipped; later objects are still deactivated.
+                continue;
             }
         }
     }

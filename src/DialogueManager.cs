@@ -338,11 +338,11 @@ public class DialogueManager : MonoBehaviour
     //Ends the dialogue
     private void EndDialogue()
     {
+        // Read before chaining, as StartDialogue sets loadsNextScene for the next dialogue.
+        bool loadsScene = loadsNextScene;
         //If dialogue has another dialogue, call the Start dialogue function with the next dialogue
         if (startsDialogue == true)
         {
-            // Chaining runs StartDialogue again, which overwrites loadsNextScene and
-            // currentDialogue before the check below reads them.
             StartDialogue(newDialogue);
         }
         //Deactivates the dialogue box and the dialogue text
@@ -353,7 +353,7 @@ public class DialogueManager : MonoBehaviour
         }
 
         //Loads the scene when the varaible for loadsNextScene is true (This could be utilized for other Scene changes likely.
-        if (loadsNextScene == true)
+        if (loadsScene == true)
         {
             StartCoroutine(LoadNextSceneEnum());
         }
@@ -519,7 +519,7 @@ public class DialogueManager : MonoBehaviour
             for (int i = 0; i < allObjectsToAnimate.Length; i++)
             {
                 //Goes through top object to bottom object
-                if (continuesPressed == currentDialogue.countToAnimation[animationNumber])
+                if (objectAnimated < allObjectsToAnimate.Length && continuesPressed == currentDialogue.countToAnimation[animationNumber])
                 {
                     allObjectsToAnimate[objectAnimated].GetComponent<TriggerAnimations>().StartAnimEnum();
                     if (objectAnimated < allObjectsToAnimate.Length - 1) //Checks to make sure the objectActivated value is less than the length -1
@@ -529,6 +529,11 @@ public class DialogueManager : MonoBehaviour
                         {
                             animationNumber++;
                         }
+                    }
+                    else
+                    {
+                        // Past the last object, so it is not started again.
+                        objectAnimated++;
                     }
                 }
             }

@@ -29,13 +29,11 @@ public class DragAndDropWindow : MonoBehaviour, IDragHandler, IBeginDragHandler,
         if (dragRectTransform == null)
         {
             dragRectTransform = transform.GetComponent<RectTransform>();
-            // The CanvasGroup is looked up only here, so a window with dragRectTransform set in
-            // the inspector gets no fading while dragged.
-            canvasGroup = GetComponent<CanvasGroup>();
         }
+        canvasGroup = dragRectTransform.GetComponent<CanvasGroup>();
 
-        // Save default position
-        defaultPos = GetComponent<RectTransform>().localPosition;
+        // Save default position, as the anchored position that a drop outside restores
+        defaultPos = dragRectTransform.anchoredPosition;
 
         if (canvas == null)
         {

@@ -55,6 +55,7 @@ public class ExportImage : MonoBehaviour
         newSnap.ReadPixels(certGameObject.GetComponent<RectTransform>().rect, 1155, 892);
 
         byte[] bytes = newSnap.EncodeToPNG();
+        Destroy(newSnap);
 
         File.WriteAllBytes(SnapshotName(), bytes);
         Debug.Log("Snap taken");

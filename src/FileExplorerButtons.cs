@@ -38,8 +38,7 @@ public class FileExplorerButtons : MonoBehaviour
     {
         if (targetButton != null)
         {
-            // Each activation adds another listener to targetButton, and listeners are never
-            // removed.
+            targetButton.onClick.RemoveAllListeners();
             targetButton.onClick.AddListener(() =>
             {
                 ActivatePanel();

@@ -151,7 +151,7 @@ public class LocalSecurityPolicies : MonoBehaviour
 
     /// <summary>
     /// Enables Ok and Apply only for values up to 24, so 24 enables them and 25 disables them.
-    /// Empty text leaves the buttons in their previous state.
+    /// Empty text disables them.
     /// </summary>
     public void EnforcePassHistoryActiveCheck()
     {
@@ -168,6 +168,11 @@ public class LocalSecurityPolicies : MonoBehaviour
                 enforcePassOkButton.interactable = false;
                 enforcePassApplyButton.interactable = false;
             }
+        }
+        else
+        {
+            enforcePassOkButton.interactable = false;
+            enforcePassApplyButton.interactable = false;
         }
     }
 
@@ -220,6 +225,11 @@ public class LocalSecurityPolicies : MonoBehaviour
                 maxPassAgeApplyButton.interactable = false;
             }
         }
+        else
+        {
+            maxPassAgeOkButton.interactable = false;
+            maxPassAgeApplyButton.interactable = false;
+        }
     }
 
     public void MinPasswordAge()
@@ -264,6 +274,11 @@ public class LocalSecurityPolicies : MonoBehaviour
                 minPassAgeApplyButton.interactable = false;
             }
         }
+        else
+        {
+            minPassAgeOkButton.interactable = false;
+            minPassAgeApplyButton.interactable = false;
+        }
     }
 
     /// <summary>
@@ -297,8 +312,7 @@ public class LocalSecurityPolicies : MonoBehaviour
     {
         if (minPassLengthText.text != (""))
         {
-            // Lengths above 14 disable Ok and Apply. Empty text leaves the buttons in their
-            // previous state.
+            // Lengths above 14 disable Ok and Apply, as empty text does.
             if (int.Parse(minPassLengthText.text) <= 14)
             {
                 minPassLengthOkButton.interactable = true;
@@ -310,6 +324,11 @@ public class LocalSecurityPolicies : MonoBehaviour
                 minPassLengthOkButton.interactable = false;
                 minPassLengthApplyButton.interactable = false;
             }
+        }
+        else
+        {
+            minPassLengthOkButton.interactable = false;
+            minPassLengthApplyButton.interactable = false;
         }
     }
 }

@@ -85,8 +85,9 @@ public class RightClickOptions : MonoBehaviour, IPointerClickHandler
                 propertiesButton.gameObject.SetActive(false);
             }
 
-            // Hides the panel after 8 seconds. Invoke finds the method by name, so renaming
-            // SetPanelInactive breaks this without a compile error.
+            // Hides the panel after 8 seconds, counted from the latest right-click. Invoke finds the
+            // method by name, so renaming SetPanelInactive breaks this without a compile error.
+            CancelInvoke("SetPanelInactive");
             Invoke("SetPanelInactive", 8f);
 
         }

@@ -13,6 +13,8 @@ public class UserAccountManager : MonoBehaviour
 
     [Header("List of Accounts")]
     public List<UserAccount> userAccounts = new List<UserAccount>();
+    // The accounts as first listed; their positions stay when an account is deleted.
+    private List<UserAccount> listedAccounts;
 
     public string selectedUserName = "jdoe";
     public UserAccount.AccountType selectedUserAccType = UserAccount.AccountType.Administrator;
@@ -79,6 +81,7 @@ public class UserAccountManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        listedAccounts = new List<UserAccount>(userAccounts);
         GameEvents.current.updateMaxPassAge += UpdateMaxPasswordAge;
         GameEvents.current.updateEnforcePassHistory += UpdateEnforcePasswordHistory;
         GameEvents.current.updateMinPassLength += UpdateMinPasswordLength;
@@ -105,6 +108,8 @@ public class UserAccountManager : MonoBehaviour
 
         // Rechecks the minimum password age lock every 2 s, starting 2 s after enable. The method
         // is named by string, so renaming PassCanUpdateCheck breaks this without a compile error.
+        // The check from an earlier enable is cancelled first, so only one runs.
+        CancelInvoke("PassCanUpdateCheck");
         InvokeRepeating("PassCanUpdateCheck", 2.0f, 2.0f);
     }
 
@@ -346,9 +351,9 @@ public class UserAccountManager : MonoBehaviour
                             {
                                 needsPassword.Remove(selectedUserAccount);
 
-                                // The account at list position 15 lights fix entry 1; every other
-                                // account lights entry 11.
-                                if (selectedUserID == 15)
+                                // The account first listed at position 15 lights fix entry 1; every
+                                // other account lights entry 11.
+                                if (listedAccounts.IndexOf(selectedUserAccount) == 15)
                                 {
                                     scoringSystem.securityFixesList[1].gameObject.SetActive(true);
                                     GameEvents.current.AddPoints(5);
@@ -419,7 +424,7 @@ public class UserAccountManager : MonoBehaviour
                     {
                         needsPassword.Remove(selectedUserAccount);
 
-                        if (selectedUserID == 15)
+                        if (listedAccounts.IndexOf(selectedUserAccount) == 15)
                         {
                             scoringSystem.securityFixesList[1].gameObject.SetActive(true);
                             GameEvents.current.AddPoints(5);
@@ -496,9 +501,9 @@ public class UserAccountManager : MonoBehaviour
                     selectedUserGainedAccTypePoints = true;
                     GameEvents.current.AddPoints(5);
 
-                    // Matched by name or by list position 19; that account lights fix entry 3,
+                    // Matched by name or by first list position 19; that account lights fix entry 3,
                     // others entry 2.
-                    if (selectedUserName == "savitar" || selectedUserID == 19)
+                    if (selectedUserName == "savitar" || listedAccounts.IndexOf(selectedUserAccount) == 19)
                     {
                         scoringSystem.securityFixesList[3].gameObject.SetActive(true);
                     }
@@ -569,6 +574,9 @@ public class UserAccountManager : MonoBehaviour
                 scoringSystem.penaltiesList[1].gameObject.SetActive(true);
             }
         }
+
+        // Selects account 0 again, so a second press can't act on the deleted selection.
+        LoadUserInfo(userAccounts[0]);
     }
 
     /// <summary>

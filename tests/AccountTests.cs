@@ -130,7 +130,7 @@ public class AccountTests
     }
 
     // J13: the player's own account can't be deleted; the removable one scores 10, and only the first
-    // wrong deletion costs two penalties of 5.
+    // wrong deletion costs two penalties of 5; a listed account keeps its fix after an earlier one goes.
     [Fact]
     public void DeletionScoresAndPenalises()
     {
@@ -139,10 +139,12 @@ public class AccountTests
         Assert.False(Play.Get<Button>("Delete Account").interactable);
         Play.Do("click Back To Accounts", "click Account hacker", "click Delete Account");
         Assert.False(Active("Dir hacker") || Active("Account hacker"));
-        Play.Do("click Account ohill", "click Delete Account", "click Account pscott", "click Delete Account", "wait 5.1");
+        Play.Do("click Account lhall", "click Delete Account", "click Account pscott", "click Delete Account", "wait 5.1");
         Assert.Equal("0 out of 100 points received", Play.Text("Points Received"));
         Assert.True(Active("Fix 0") && Active("Penalty 0") && Active("Penalty 1"));
         Assert.Equal("2 penalties assessed, for a loss of 10 points:", Play.Text("Penalties Total"));
+        SetPassword("nyoung", "Harbor77xyz");
+        Assert.True(Active("Fix 1") && !Active("Fix 11"));
     }
 
     // J14: Ok and Apply are greyed outside each policy's range; the maximum age bounds the minimum.

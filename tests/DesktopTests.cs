@@ -129,8 +129,9 @@ public class DesktopTests
         Assert.Equal(group.tabIdle, Play.Get<Image>("Tab System").color);
     }
 
-    // J5: the start button toggles the start menu, the user list is shown and hidden, and a lesson
-    // button's hover swaps its sprite and shows its info until the pointer leaves.
+    // J5: the start button toggles the start menu, the user list is shown and hidden (an object
+    // already so doesn't stop the rest of a list), and a lesson button's hover swaps its sprite and
+    // shows its info until the pointer leaves.
     [Fact]
     public void ListsToggleAndLessonButtonsHighlight()
     {
@@ -143,6 +144,16 @@ public class DesktopTests
         Assert.False(Active("User Directories"));
         Play.Do("click Expand Users");
         Assert.True(Active("User Directories"));
+        GameObject on = new GameObject("On"), off = new GameObject("Off");
+        off.SetActive(false);
+        ActivateDeactivateObjs lists = on.AddComponent<ActivateDeactivateObjs>();
+        lists.activateObjs.AddRange(new[] { on, off });
+        lists.ActivateOnly();
+        Assert.True(off.activeSelf);
+        off.SetActive(false);
+        lists.deactivateObjs.AddRange(new[] { off, on });
+        lists.DeactivateOnly();
+        Assert.False(on.activeSelf);
         Play.Do("click Icon Lesson Manager", "hover Lesson 3");
         Assert.Equal("Lesson Button Highlight", Play.Get<Image>("Lesson 3").sprite.name);
         Assert.True(Active("Lesson 3 Info"));

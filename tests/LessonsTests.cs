@@ -133,14 +133,14 @@ public class LessonsTests
         Assert.Equal("Lesson 2, part 2.", Play.Text("Dialogue Text"));
     }
 
-    // J21: an animated object's clip sets its trigger's flag, which starts its dialogue once; a click
-    // on the sphere starts its dialogue once; the verify button is greyed for its first frame and for
-    // 3 s after a press.
+    // J21: an animated object's clip sets its trigger's flag, which starts its dialogue once, even
+    // after a further Continue; a click on the sphere starts its dialogue once; the verify button is
+    // greyed for its first frame and for 3 s after a press.
     [Fact]
     public void AnimationClickAndVerifyTriggers()
     {
         StartLesson("Lesson 3");
-        Play.Do("wait 1", "click Continue", "wait 0.9");
+        Play.Do("wait 1", "click Continue", "wait 1", "click Continue", "wait 0.9");
         Assert.Empty(Play.Get<Animator>("Animated Sphere").triggers);
         Play.Do("wait 0.2", "key Space");
         Assert.Equal(new[] { "Play Animation" }, Play.Get<Animator>("Animated Sphere").triggers);
@@ -150,6 +150,7 @@ public class LessonsTests
         Assert.Equal("You clicked the sphere.", Play.Text("Dialogue Text"));
         Play.Do("wait 1", "click Continue", "click Clickable Sphere");
         Assert.False(Active("Dialogue Box"));
+        Assert.Single(Play.Get<Animator>("Animated Sphere").triggers);
         Play.Do("click Lesson 4", "click Begin");
         Assert.False(Play.Get<Button>("Verify").interactable);
         Play.Do("wait 0.1", "click Verify", "key Space");
@@ -159,12 +160,14 @@ public class LessonsTests
         Assert.True(Play.Get<Button>("Verify").interactable);
     }
 
-    // J21: the last lesson loads the certificate 3 s after its last line.
+    // J21: the last lesson chains into its last line and loads the certificate 3 s after that ends.
     [Fact]
     public void LastDialogueLoadsCertificate()
     {
         StartLesson("Lesson 7");
-        Play.Do("wait 1", "click Continue", "wait 1", "click Continue", "wait 2.9");
+        Play.Do("wait 1", "click Continue", "wait 3.1");
+        Assert.Equal("Your certificate is ready.", Play.Text("Dialogue Text"));
+        Play.Do("click Continue", "wait 2.9");
         Assert.NotNull(Play.Find("Taskbar"));
         Play.Do("wait 0.2");
         Assert.NotNull(Play.Find("Exporter"));
