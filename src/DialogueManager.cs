@@ -522,18 +522,11 @@ public class DialogueManager : MonoBehaviour
                 if (objectAnimated < allObjectsToAnimate.Length && continuesPressed == currentDialogue.countToAnimation[animationNumber])
                 {
                     allObjectsToAnimate[objectAnimated].GetComponent<TriggerAnimations>().StartAnimEnum();
-                    if (objectAnimated < allObjectsToAnimate.Length - 1) //Checks to make sure the objectActivated value is less than the length -1
+                    // Moves past the last object too, so it is not started again.
+                    objectAnimated++;
+                    if (animationNumber < currentDialogue.countToAnimation.Length - 1) //Makes sure value doesn't get too big. Shouldn't be an issue but to avoid errors
                     {
-                        objectAnimated++;
-                        if (animationNumber < currentDialogue.countToAnimation.Length - 1) //Makes sure value doesn't get too big. Shouldn't be an issue but to avoid errors
-                        {
-                            animationNumber++;
-                        }
-                    }
-                    else
-                    {
-                        // Past the last object, so it is not started again.
-                        objectAnimated++;
+                        animationNumber++;
                     }
                 }
             }
